@@ -131,14 +131,12 @@ namespace mfLogonConfig
 					{
 						key.SetValue("IncludeDomain", 0);
 					}
-					int ss = 1;
-					int.TryParse(this.timeOutTxt.Text, out ss);
+					int ss;
+					if (!int.TryParse(this.timeOutTxt.Text, out ss)) ss = 1;
 					key.SetValue("Timeout", ss);
-					ss = 1;
-					int.TryParse(this.retryTxt.Text, out ss);
+					if (!int.TryParse(this.retryTxt.Text, out ss)) ss = 1;
 					key.SetValue("RetransmitCount", ss);
-					ss = 1812;
-					int.TryParse(this.portTxt.Text, out ss);
+					if (!int.TryParse(this.portTxt.Text, out ss)) ss = 1812;
 					key.SetValue("Port", ss);
 					key.SetValue("SharedSecret", this.secretTxt.Text);
 					key.SetValue("NasIdentifier", this.nasTxt.Text);
@@ -174,12 +172,13 @@ namespace mfLogonConfig
 			{
 				MessageBox.Show("Multifactor logon not installed");
 				Application.Exit();
+				return;
 			}
 			Microsoft.Win32.RegistryKey clsid = Microsoft.Win32.Registry.ClassesRoot;
 			try
 			{
 				Microsoft.Win32.RegistryKey key = clsid.OpenSubKey(@"CLSID\" + mfGuid, true);
-				string[] hosts = key.GetValue("RadiusHost", "").ToString().Split(new char[] { ',' });
+				string[] hosts = key.GetValue("RadiusHost", "").ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 				foreach (string host in hosts)
 				{
 					this.hostsLst.Items.Add(host);
