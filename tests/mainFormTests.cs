@@ -248,4 +248,21 @@ public class mainFormTests
 			Ui.Click(form, "cancelBtn");
 		});
 	}
+
+	[Fact]
+	public void CheckSettingsAsksTheRadiusServer()
+	{
+		List<string> results = new List<string>();
+		Ui.Start(form =>
+		{
+			foreach (string secret in new[] { "testing123", "wrong" })
+			{
+				form.secretTxt.Text = secret;
+				Ui.Dialog<chkForm>(d => { results.AddRange(Ui.Get<ListBox>(d, "resultLst").Items.Cast<string>()); Ui.Click(d, "closeBtn"); });
+				Ui.Click(form, "chkBtn");
+			}
+			Ui.Click(form, "cancelBtn");
+		});
+		Assert.Equal(new[] { "127.0.0.1 - OK", "127.0.0.1 - Failed" }, results);
+	}
 }
