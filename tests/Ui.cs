@@ -12,7 +12,7 @@ using mfLogonConfig;
 /// </summary>
 static class Ui
 {
-	public static readonly string Registry = Path.Combine(Path.GetTempPath(), "mfLogonConfigTests");
+	static readonly string registry = Path.Combine(Path.GetTempPath(), "mfLogonConfigTests");
 	public const string Clsid = @"CLSID\{69759B2C-EA27-4EB7-9CFF-E5A02228ABCE}";
 	static readonly List<Timer> pending = new List<Timer>();
 	static Exception failure;
@@ -20,15 +20,15 @@ static class Ui
 	/// <summary>Copies stubs/registry afresh and points Mono's registry at the copy.</summary>
 	public static void ResetRegistry()
 	{
-		if (Directory.Exists(Registry)) Directory.Delete(Registry, true);
+		if (Directory.Exists(registry)) Directory.Delete(registry, true);
 		string stub = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "registry");
 		foreach (string file in Directory.GetFiles(stub, "values.xml", SearchOption.AllDirectories))
 		{
-			string copy = Registry + file.Substring(stub.Length);
+			string copy = registry + file.Substring(stub.Length);
 			Directory.CreateDirectory(Path.GetDirectoryName(copy));
 			File.Copy(file, copy);
 		}
-		Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Registry);
+		Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
 	}
 
 	/// <summary>Runs the program's Main; act, if any, gets the window once it is shown. Returns when the program ends.</summary>
