@@ -45,7 +45,7 @@ namespace mfLogonConfig
 			InitializeComponent();
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void okBtn_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -196,7 +196,7 @@ namespace mfLogonConfig
 				}
 
 				// SetValue with an int writes REG_DWORD, so unboxing to int matches what
-				// button1_Click stores.
+				// okBtn_Click stores.
 				int bp = (int)key.GetValue("Bypass", 0);
 				if (bp != 0) this.bypassChk.Checked = true;
 				bp = (int)key.GetValue("UseHostNameAsClientId", 0);
@@ -868,7 +868,7 @@ namespace mfLogonConfig
 			this.okBtn.TabIndex = 17;
 			this.okBtn.Text = "Ok";
 			this.okBtn.UseVisualStyleBackColor = true;
-			this.okBtn.Click += new System.EventHandler(this.button1_Click);
+			this.okBtn.Click += new System.EventHandler(this.okBtn_Click);
 			// 
 			// cancelBtn
 			// 
