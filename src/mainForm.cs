@@ -68,12 +68,12 @@ namespace mfLogonConfig
 					{
 						// The lists hold display names, so each name is mapped back to its GUID.
 						// If two providers share a display name, both GUIDs are written.
-						foreach (string WlKey in providers.Keys)
+						foreach (string guid in providers.Keys)
 						{
-							if (providers[WlKey] == wl)
+							if (providers[guid] == wl)
 							{
 								if (hosts.Length > 0) hosts += ",";
-								hosts += WlKey;
+								hosts += guid;
 							}
 						}
 					}
@@ -81,12 +81,12 @@ namespace mfLogonConfig
 					hosts = "";
 					foreach (string wl in this.wlRdpLst.Items)
 					{
-						foreach (string WlKey in providers.Keys)
+						foreach (string guid in providers.Keys)
 						{
-							if (providers[WlKey] == wl)
+							if (providers[guid] == wl)
 							{
 								if (hosts.Length > 0) hosts += ",";
-								hosts += WlKey;
+								hosts += guid;
 							}
 						}
 					}
@@ -313,13 +313,13 @@ namespace mfLogonConfig
 		private void wlLocalAddBtn_Click(object sender, EventArgs e)
 		{
 			providerForm newForm = new providerForm();
-			foreach (string WlKey in providers.Keys)
+			foreach (string guid in providers.Keys)
 			{
 				// Only providers not already listed are offered, so a list never holds the same
 				// name twice. When every provider is listed, the dialog is not shown.
-				if (this.wlLocalLst.Items.IndexOf(providers[WlKey]) < 0)
+				if (this.wlLocalLst.Items.IndexOf(providers[guid]) < 0)
 				{
-					newForm.providerCbox.Items.Add(providers[WlKey]);
+					newForm.providerCbox.Items.Add(providers[guid]);
 				}
 			}
 			if (newForm.providerCbox.Items.Count > 0)
@@ -361,11 +361,11 @@ namespace mfLogonConfig
 		private void wlRdpAddBtn_Click(object sender, EventArgs e)
 		{
 			providerForm newForm = new providerForm();
-			foreach (string WlKey in providers.Keys)
+			foreach (string guid in providers.Keys)
 			{
-				if (this.wlRdpLst.Items.IndexOf(providers[WlKey]) < 0)
+				if (this.wlRdpLst.Items.IndexOf(providers[guid]) < 0)
 				{
-					newForm.providerCbox.Items.Add(providers[WlKey]);
+					newForm.providerCbox.Items.Add(providers[guid]);
 				}
 			}
 			if (newForm.providerCbox.Items.Count > 0)
