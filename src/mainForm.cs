@@ -54,16 +54,16 @@ namespace mfLogonConfig
 				Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"CLSID\" + mfGuid, true);
 				if (key != null)
 				{
-					string hosts = "";
+					string list = "";
 					// Hosts are stored as one comma-joined string and split on ',' when loaded, so
 					// a host name must not contain a comma.
 					foreach (string host in this.hostsLst.Items)
 					{
-						if (hosts.Length > 0) hosts += ",";
-						hosts += host;
+						if (list.Length > 0) list += ",";
+						list += host;
 					}
-					key.SetValue("RadiusHost", hosts);
-					hosts = "";
+					key.SetValue("RadiusHost", list);
+					list = "";
 					foreach (string wl in this.wlLocalLst.Items)
 					{
 						// The lists hold display names, so each name is mapped back to its GUID.
@@ -72,25 +72,25 @@ namespace mfLogonConfig
 						{
 							if (providers[guid] == wl)
 							{
-								if (hosts.Length > 0) hosts += ",";
-								hosts += guid;
+								if (list.Length > 0) list += ",";
+								list += guid;
 							}
 						}
 					}
-					key.SetValue("WhiteList", hosts);
-					hosts = "";
+					key.SetValue("WhiteList", list);
+					list = "";
 					foreach (string wl in this.wlRdpLst.Items)
 					{
 						foreach (string guid in providers.Keys)
 						{
 							if (providers[guid] == wl)
 							{
-								if (hosts.Length > 0) hosts += ",";
-								hosts += guid;
+								if (list.Length > 0) list += ",";
+								list += guid;
 							}
 						}
 					}
-					key.SetValue("RDPWhiteList", hosts);
+					key.SetValue("RDPWhiteList", list);
 					if (this.bypassChk.Checked)
 					{
 						key.SetValue("Bypass", 1);
@@ -178,8 +178,8 @@ namespace mfLogonConfig
 			try
 			{
 				Microsoft.Win32.RegistryKey key = clsid.OpenSubKey(@"CLSID\" + mfGuid, true);
-				string[] hosts = key.GetValue("RadiusHost", "").ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-				foreach (string host in hosts)
+				string[] entries = key.GetValue("RadiusHost", "").ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+				foreach (string host in entries)
 				{
 					this.hostsLst.Items.Add(host);
 				}
@@ -215,13 +215,13 @@ namespace mfLogonConfig
 				this.domainTxt.Text = (key.GetValue("Domain", "")).ToString();
 				this.bypassNetTxt.Text = (key.GetValue("NetworkBypassList", "")).ToString();
 				this.usersText.Text = (key.GetValue("SkipUsers", "")).ToString();
-				hosts = key.GetValue("WhiteList", "").ToString().Split(new char[] { ',' });
-				foreach (string host in hosts)
+				entries = key.GetValue("WhiteList", "").ToString().Split(new char[] { ',' });
+				foreach (string guid in entries)
 				{
 					string prov;
 					// Entries whose GUID is no longer a registered provider are not shown, so the
 					// next save drops them.
-					if (providers.TryGetValue(host.ToUpper(), out prov))
+					if (providers.TryGetValue(guid.ToUpper(), out prov))
 					{
 						this.wlLocalLst.Items.Add(prov);
 					}
@@ -234,11 +234,11 @@ namespace mfLogonConfig
 				{
 					this.wlLocalLst.SelectedIndex = 0;
 				}
-				hosts = key.GetValue("RDPWhiteList", "").ToString().Split(new char[] { ',' });
-				foreach (string host in hosts)
+				entries = key.GetValue("RDPWhiteList", "").ToString().Split(new char[] { ',' });
+				foreach (string guid in entries)
 				{
 					string prov;
-					if (providers.TryGetValue(host.ToUpper(), out prov))
+					if (providers.TryGetValue(guid.ToUpper(), out prov))
 					{
 						this.wlRdpLst.Items.Add(prov);
 					}
