@@ -288,8 +288,8 @@ namespace mfLogonConfig
 
 		private void removeHostBtn_Click(object sender, EventArgs e)
 		{
-			int cArr = this.hostsLst.SelectedIndex;
-			this.hostsLst.Items.RemoveAt(cArr);
+			int index = this.hostsLst.SelectedIndex;
+			this.hostsLst.Items.RemoveAt(index);
 			if (this.hostsLst.Items.Count <= 0)
 			{
 				this.removeHostBtn.Enabled = false;
@@ -299,13 +299,13 @@ namespace mfLogonConfig
 			{
 				// Keeps the selection at the removed position, or on the new last item when the
 				// last one was removed. For example, removing index 2 of 3 items selects index 1.
-				if (cArr >= this.hostsLst.Items.Count)
+				if (index >= this.hostsLst.Items.Count)
 				{
 					this.hostsLst.SelectedIndex = this.hostsLst.Items.Count - 1;
 				}
 				else
 				{
-					this.hostsLst.SelectedIndex = cArr;
+					this.hostsLst.SelectedIndex = index;
 				}
 			}
 		}
@@ -339,21 +339,21 @@ namespace mfLogonConfig
 
 		private void wlLocalRemoveBtn_Click(object sender, EventArgs e)
 		{
-			int cArr = this.wlLocalLst.SelectedIndex;
-			this.wlLocalLst.Items.RemoveAt(cArr);
+			int index = this.wlLocalLst.SelectedIndex;
+			this.wlLocalLst.Items.RemoveAt(index);
 			if (this.wlLocalLst.Items.Count <= 0)
 			{
 				this.wlLocalRemoveBtn.Enabled = false;
 			}
 			else
 			{
-				if (cArr >= this.wlLocalLst.Items.Count)
+				if (index >= this.wlLocalLst.Items.Count)
 				{
 					this.wlLocalLst.SelectedIndex = this.wlLocalLst.Items.Count - 1;
 				}
 				else
 				{
-					this.wlLocalLst.SelectedIndex = cArr;
+					this.wlLocalLst.SelectedIndex = index;
 				}
 			}
 		}
@@ -385,21 +385,21 @@ namespace mfLogonConfig
 
 		private void wlRdpRemoveBtn_Click(object sender, EventArgs e)
 		{
-			int cArr = this.wlRdpLst.SelectedIndex;
-			this.wlRdpLst.Items.RemoveAt(cArr);
+			int index = this.wlRdpLst.SelectedIndex;
+			this.wlRdpLst.Items.RemoveAt(index);
 			if (this.wlRdpLst.Items.Count <= 0)
 			{
 				this.wlRdpRemoveBtn.Enabled = false;
 			}
 			else
 			{
-				if (cArr >= this.wlRdpLst.Items.Count)
+				if (index >= this.wlRdpLst.Items.Count)
 				{
 					this.wlRdpLst.SelectedIndex = this.wlRdpLst.Items.Count - 1;
 				}
 				else
 				{
-					this.wlRdpLst.SelectedIndex = cArr;
+					this.wlRdpLst.SelectedIndex = index;
 				}
 			}
 		}
