@@ -131,13 +131,13 @@ namespace mfLogonConfig
 					{
 						key.SetValue("IncludeDomain", 0);
 					}
-					int ss;
-					if (!int.TryParse(this.timeOutTxt.Text, out ss)) ss = 1;
-					key.SetValue("Timeout", ss);
-					if (!int.TryParse(this.retryTxt.Text, out ss)) ss = 1;
-					key.SetValue("RetransmitCount", ss);
-					if (!int.TryParse(this.portTxt.Text, out ss)) ss = 1812;
-					key.SetValue("Port", ss);
+					int number;
+					if (!int.TryParse(this.timeOutTxt.Text, out number)) number = 1;
+					key.SetValue("Timeout", number);
+					if (!int.TryParse(this.retryTxt.Text, out number)) number = 1;
+					key.SetValue("RetransmitCount", number);
+					if (!int.TryParse(this.portTxt.Text, out number)) number = 1812;
+					key.SetValue("Port", number);
 					key.SetValue("SharedSecret", this.secretTxt.Text);
 					key.SetValue("NasIdentifier", this.nasTxt.Text);
 					key.SetValue("Domain", this.domainTxt.Text);
@@ -197,16 +197,16 @@ namespace mfLogonConfig
 
 				// SetValue with an int writes REG_DWORD, so unboxing to int matches what
 				// okBtn_Click stores.
-				int bp = (int)key.GetValue("Bypass", 0);
-				if (bp != 0) this.bypassChk.Checked = true;
-				bp = (int)key.GetValue("UseHostNameAsClientId", 0);
-				if (bp != 0) this.hostChk.Checked = true;
-				bp = (int)key.GetValue("SignInFiltr", 0);
-				if (bp != 0) this.filtrChk.Checked = true;
-				bp = (int)key.GetValue("DebugLog", 0);
-				if (bp != 0) this.debugChk.Checked = true;
-				bp = (int)key.GetValue("IncludeDomain", 0);
-				if (bp != 0) this.incDomainChk.Checked = true;
+				int flag = (int)key.GetValue("Bypass", 0);
+				if (flag != 0) this.bypassChk.Checked = true;
+				flag = (int)key.GetValue("UseHostNameAsClientId", 0);
+				if (flag != 0) this.hostChk.Checked = true;
+				flag = (int)key.GetValue("SignInFiltr", 0);
+				if (flag != 0) this.filtrChk.Checked = true;
+				flag = (int)key.GetValue("DebugLog", 0);
+				if (flag != 0) this.debugChk.Checked = true;
+				flag = (int)key.GetValue("IncludeDomain", 0);
+				if (flag != 0) this.incDomainChk.Checked = true;
 				this.timeOutTxt.Text = (key.GetValue("Timeout", "")).ToString();
 				this.retryTxt.Text = (key.GetValue("RetransmitCount", "")).ToString();
 				this.portTxt.Text = (key.GetValue("Port", "")).ToString();
