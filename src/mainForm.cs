@@ -174,10 +174,9 @@ namespace mfLogonConfig
 				Application.Exit();
 				return;
 			}
-			Microsoft.Win32.RegistryKey clsid = Microsoft.Win32.Registry.ClassesRoot;
 			try
 			{
-				Microsoft.Win32.RegistryKey key = clsid.OpenSubKey(@"CLSID\" + mfGuid, true);
+				Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"CLSID\" + mfGuid, true);
 				string[] entries = key.GetValue("RadiusHost", "").ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 				foreach (string host in entries)
 				{
