@@ -14,7 +14,7 @@ namespace mfLogonConfig
 	public class mainForm : System.Windows.Forms.Form
 	{
 		public Dictionary<string, string> providers;
-		private System.ComponentModel.IContainer components;
+		private System.ComponentModel.IContainer components = null;
 		/// <summary>
 		/// Strings are marshalled as ANSI, so characters outside the system code page do not reach
 		/// the native side as typed.
